@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Has no members; constructing it has no effect.
+/// </summary>
+public class RankingUtility
+{
+	public RankingUtility ()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class back5 : MonoBehaviour {
+	public GameObject cam;
+
+	void FixedUpdate () {
+		if(transform.position.y < 0)
+		{
+			transform.position=new Vector3(0f,79f,0f);
+		}
+		// Moves at 0.39 of the camera's height: camera y 100 puts this at 118.
+		transform.position=new Vector3(0,79+cam.transform.position.y*0.39f,0f);
+	}
+}

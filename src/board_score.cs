@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class board_score : MonoBehaviour {
+	public Text hiscoretext;
+	
+	void Start () {
+	}
+	
+	void Update () {
+		//表示
+		string scoretext = ""+Mathf.Round(allstatics.hiscore);
+		hiscoretext.text = scoretext;
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class enemy_point : MonoBehaviour {
+
+	public Text timetext;
+	
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		string s = string.Empty;
+		// Mirrors allstatics.enelimit to the label every frame.
+		s += (allstatics.enelimit).ToString ();
+		timetext.text = s.ToString ();
+		
+	}
+}

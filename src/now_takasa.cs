@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class now_takasa : MonoBehaviour {
+
+
+	public	Text takasatext;
+	
+	void Start () {
+	}
+	
+	void Update () {
+		// Raw float height with no rounding, unlike the floored score.
+		string takasatext = ""+(allstatics.takasa);
+
+		this.takasatext.text = takasatext;
+	}
+}
