@@ -1,0 +1,31 @@
+// Plain stand-in for the ad service (UnityEngine.Advertisements). There is no ad network here: no ad
+// is ever ready and Show does nothing, unless a test's own call (SetReadyForTest) makes one ready and
+// names the result it ends with.
+using System;
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult { Failed, Skipped, Finished }
+
+    public class ShowOptions
+    {
+        public bool pause;
+        public Action<ShowResult> resultCallback;
+    }
+
+    public static class Advertisement
+    {
+        static ShowResult? readyEndingWith;
+
+        public static void Initialize(string gameId, bool testMode) { }
+        public static bool isReady() => readyEndingWith.HasValue;
+
+        public static void Show(string placementId, ShowOptions options)
+        {
+            if (readyEndingWith is ShowResult result) options?.resultCallback?.Invoke(result);
+        }
+
+        /// <summary>For tests only: an ad is ready and ends with result; null takes it away again.</summary>
+        public static void SetReadyForTest(ShowResult? result) => readyEndingWith = result;
+    }
+}
