@@ -1,6 +1,6 @@
 using System.Collections;
 using UnityEngine;
-using UnitySampleAssets;
+using CrossPlatformInput = UnitySampleAssets.CrossPlatformInput;
 
 public class bgm_controller : MonoBehaviour {
 
