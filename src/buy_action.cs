@@ -164,6 +164,9 @@ public GameObject[]	ebt;
 		}
 
 		//そうび
+		for (i = 0; i <= 22; i++) {
+			if (UnitySampleAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp ("equip" + i)) allstatics.fraver_num = i;
+		}
 		if (UnitySampleAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp ("equip")){
 
 			EquipAction();
@@ -196,7 +199,7 @@ public GameObject[]	ebt;
 		PlayerPrefs.Save();
 	}
 	/// <summary>
-	/// Equips allstatics.fraver_num, which is set elsewhere, and gives the previously equipped item
+	/// Equips allstatics.fraver_num, set by the equipN buttons, and gives the previously equipped item
 	/// its equip control back.
 	/// </summary>
 	void EquipAction(){
