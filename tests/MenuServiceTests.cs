@@ -104,4 +104,46 @@ public class MenuServiceTests : MenuTest
         Assert.Empty(Popups());
         Assert.False(adPanel.GetBool("fast") || adPanel.GetBool("close"));
     }
+    [Fact]
+    public void ShareTakesAScreenshotAndPostsItASecondLater()
+    {
+        AudioSource sound = null;
+        Action share = () => Script<tweetsys>("share").sound01 = sound = NewSound();
+        Engine.Scene("menu", share);
+        Engine.Scene("game", share);
+        Application.LoadLevel("menu");
+        Engine.Frame();
+        SocialConnector.Post before = SocialConnector.lastPost;
+        Engine.Key(KeyCode.T, true);
+        Engine.Key(KeyCode.T, false);
+        Engine.Frame();
+        Assert.Single(sound.played);
+        Assert.Equal("image.png", Application.capturedScreenshot);
+        Engine.Run(0.95f);
+        Assert.Same(before, SocialConnector.lastPost);
+        Engine.Run(0.1f);
+        SocialConnector.Post post = SocialConnector.lastPost;
+        Assert.Equal(SocialConnector.ServiceType.Twitter, post.service);
+        Assert.StartsWith("降り注ぐは弾の雨、反重力ひっぱりかさアクション！", post.message);
+        Assert.Equal(saveDir + "/image.png", post.imagePath);
+
+        Application.LoadLevel("game");
+        allstatics.takasa = 153;
+        allstatics.score = 1234.5f;
+        Release("tweet");
+        Engine.Run(1.1f);
+        Assert.StartsWith("153到達！1234点！降り注ぐは弾の雨…", SocialConnector.lastPost.message);
+    }
+
+    [Fact]
+    public void TheLeaderboardSignsInAtStartAndShowsOnCenter()
+    {
+        Engine.Build(() => Make("leaderboard", typeof(gamecentersys)));
+        Engine.Frame();
+        Assert.True(GooglePlayGames.PlayGamesPlatform.activated);
+        Assert.True(Social.authenticated);
+        Assert.Equal(0, Social.leaderboardShown);
+        Release("center");
+        Assert.Equal(1, Social.leaderboardShown);
+    }
 }
