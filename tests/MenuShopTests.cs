@@ -26,7 +26,10 @@ public class MenuShopTests : MenuTest
         shop.ebt = markers = Items("equipped marker");
     }
 
-    /// <summary>The shop of the menu scene: coins loaded, buy_action, then the buy panel's scripts.</summary>
+    /// <summary>
+    /// The shop of the menu scene: coins loaded, buy_action, then the buy panel's scripts. buy_action and
+    /// buysound update before buy_text, which takes the coins in the same frame as their own coin checks.
+    /// </summary>
     void BuildShop()
     {
         Script<record_getter>("records");
