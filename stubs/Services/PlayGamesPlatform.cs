@@ -3,7 +3,7 @@ namespace GooglePlayGames
 {
     public class PlayGamesPlatform
     {
-        public static bool activated { get; private set; }
+        public static bool activated { get; internal set; }
         public static PlayGamesPlatform Activate() { activated = true; return new PlayGamesPlatform(); }
     }
 }

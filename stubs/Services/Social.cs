@@ -36,7 +36,12 @@ namespace UnityEngine
 
         public static void ShowLeaderboardUI() => leaderboardShown++;
 
-        /// <summary>Forgets the sign-in, the scores and the showings, as a new start does.</summary>
-        public static void Reset() { authenticated = false; reportedScores.Clear(); leaderboardShown = 0; }
+        /// <summary>Forgets the sign-in (and the platform's activation), the scores and the showings, as a new start does.</summary>
+        public static void Reset()
+        {
+            authenticated = GooglePlayGames.PlayGamesPlatform.activated = false;
+            reportedScores.Clear();
+            leaderboardShown = 0;
+        }
     }
 }

@@ -68,6 +68,7 @@ namespace UnityEngine
             Time.frameCount = 0;
             Application.loadedLevelName = "";
             Application.targetFrameRate = -1;
+            Application.capturedScreenshot = null;
             SetDataPath(dataPath);
         }
 

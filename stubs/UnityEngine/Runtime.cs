@@ -49,7 +49,7 @@ namespace UnityEngine
         public static string persistentDataPath { get; internal set; } = Path.Combine(AppContext.BaseDirectory, "persistent");
         public static int targetFrameRate = -1;
         /// <summary>The name last asked of CaptureScreenshot; nothing is rendered, so no file is written.</summary>
-        public static string capturedScreenshot { get; private set; }
+        public static string capturedScreenshot { get; internal set; }
 
         public static void LoadLevel(string name) => Engine.LoadLevel(name);
         public static void LoadLevelAsync(string name) => Engine.LoadLevel(name);

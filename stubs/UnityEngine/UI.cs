@@ -63,7 +63,9 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1;
+        float _fillAmount = 1;
+        /// <summary>Kept within 0..1, as the engine keeps it.</summary>
+        public float fillAmount { get => _fillAmount; set => _fillAmount = Mathf.Clamp(value, 0, 1); }
     }
 
     public class Selectable : UIBehaviour { }
