@@ -6,8 +6,8 @@ namespace UnityEngine
 {
     /// <summary>Blank placeholder for an imported sound.</summary>
     public class AudioClip : Object { }
-    /// <summary>Blank placeholder for an imported image.</summary>
-    public class Sprite : Object { }
+    /// <summary>Placeholder for an imported image; bounds is the art's box in world units, empty unless set.</summary>
+    public class Sprite : Object { public Bounds bounds; }
     /// <summary>Blank placeholder for an animator controller asset.</summary>
     public class RuntimeAnimatorController : Object { }
 
@@ -16,8 +16,8 @@ namespace UnityEngine
         public bool enabled = true;
         public string sortingLayerName = "Default";
         public int sortingOrder;
-        /// <summary>Art is blank here, so the bounds are an empty box at the object.</summary>
-        public Bounds bounds => new Bounds(transform.position, Vector3.zero);
+        /// <summary>The box of a SpriteRenderer's sprite at the object (scale not applied); else an empty box.</summary>
+        public Bounds bounds => new Bounds(transform.position, this is SpriteRenderer r && r.sprite != null ? r.sprite.bounds.size : Vector3.zero);
     }
 
     public class SpriteRenderer : Renderer
