@@ -17,8 +17,8 @@ public class bt_re : MonoBehaviour
 		enemy = GetComponent <enemy> ();
 		
 		
-		StartCoroutine ("fire");
 		enemy.CounterStopAct ();
+		StartCoroutine ("fire");
 		player = GameObject.FindGameObjectWithTag ("Player").transform;
 		// Pinned to its parent and kinematic until hit.
 		transform.localPosition = new Vector3 (0, 0, 0);
