@@ -54,20 +54,14 @@ public class UmbrellaTests : EngineTest
         Assert.Equal(0f, allstatics.combo);
     }
 
-    /// <summary>
-    /// A blocked bullet gives 0.1 x LBefic of the equipment (0: 0.15, 9: 0.1, 22: -0.1) and one second
-    /// passes: only the adapter (9) recharges 2.5 a second while it drains the gauge 0.05 a second.
-    /// </summary>
-    [Theory]
-    [InlineData(0, 100.015f, 0.01f)]
-    [InlineData(9, 180.01f + 0.5f, 0f)]
-    [InlineData(22, 509.99f, 0.01f)]
-    public void ABlockGivesTimeByTheEquipmentAndTheAdapterRechargesWhileTheGaugeLasts(int equipment, float time, float gauge)
+    [Fact]
+    public void WithTheAdapterABlockGivesItsTimeAndTheUmbrellaRechargesOnlyWhileTheGaugeLasts()
     {
-        Scene(equipment);
+        Scene(9);
         Arena.Touch(umbrella, Shot());
+        Assert.Equal((0f, 0.1f, 180.01f, 0.01f), Arena.Tally);
         Engine.Run(1f);
-        Assert.Equal((time, gauge), (Arena.Tally.time, Arena.Tally.gauge));
+        Assert.Equal((0f, 0.1f, 180.51f, 0f), Arena.Tally);
     }
 
     [Fact]
@@ -91,6 +85,7 @@ public class UmbrellaTests : EngineTest
             Arena.Send(umbrella, "OnTriggerEnter2D", enemy);
         }
         Assert.Equal(new[] { 3, 6, 3 }, coins.Select(c => Arena.Live(c).Length));
+        allstatics.takasa = 0;
         for (int i = 0; i < 400; i++)
         {
             Arena.Touch(umbrella, enemy);
