@@ -9,8 +9,7 @@ static class Arena
     static GameObject With(GameObject go, string tag, Type[] components)
     {
         go.tag = tag;
-        foreach (var t in components.Prepend(typeof(Collider2D)))
-            typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(go, null);
+        EngineTest.AddComponents(go, components.Prepend(typeof(Collider2D)).ToArray());
         if (go.GetComponent<Rigidbody2D>() is Rigidbody2D body) body.gravityScale = 0;
         return go;
     }

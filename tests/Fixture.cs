@@ -39,12 +39,17 @@ public abstract class EngineTest : IDisposable
     }
 
     /// <summary>A GameObject in the scene with the components asked for; set it up inside Engine.Build.</summary>
-    protected static GameObject Make(string name, params Type[] components)
+    protected static GameObject Make(string name, params Type[] components) => AddComponents(new GameObject(name), components);
+
+    /// <summary>Adds the components asked for, in order, to go (a scene object or a prefab).</summary>
+    public static GameObject AddComponents(GameObject go, params Type[] components)
     {
-        var go = new GameObject(name);
-        foreach (var t in components) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(go, null);
+        foreach (var t in components) AddComponent(go, t);
         return go;
     }
+
+    public static Component AddComponent(GameObject go, Type type) =>
+        (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
 
     /// <summary>Releases a virtual button, as a touch does, and runs the frame that sees it.</summary>
     protected static void Release(string button)

@@ -31,14 +31,12 @@ public abstract class MenuTest : EngineTest
     {
         GameObject prefab = Engine.Prefab(name);
         prefab.AddComponent<RectTransform>();
-        foreach (var t in components) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(prefab, null);
-        return prefab;
+        return AddComponents(prefab, components);
     }
 
     protected static GameObject PrefabChild(GameObject parent, string name, params Type[] components)
     {
-        GameObject child = Engine.Prefab(name);
-        foreach (var t in components) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(child, null);
+        GameObject child = AddComponents(Engine.Prefab(name), components);
         child.transform.parent = parent.transform;
         return child;
     }

@@ -45,7 +45,7 @@ public class SkillTests : EngineTest
             (percent, state, note) = (texts[0], texts[1], texts[2]);
             Arena.Set(hud.GetComponent<beamtext>(), ("timetext", percent), ("enabletext", state), ("lowtext", note), ("skiltext", texts[3..]), ("low", new GameObject("low")));
             if (skill == null) return;
-            script = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(skill).Invoke(umbrella, null) as Component;
+            script = AddComponent(umbrella, skill);
             foreach (var field in skill.GetFields().Where(f => f.FieldType == typeof(GameObject))) field.SetValue(script, field.Name == "light" ? new GameObject("light") : shot);
             skill.GetField("spr")?.SetValue(script, new Sprite[4]);
             skill.GetField("rend")?.SetValue(script, umbrella.GetComponent<SpriteRenderer>());
