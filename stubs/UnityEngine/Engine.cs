@@ -260,10 +260,8 @@ namespace UnityEngine
             try { more = co.routine.MoveNext(); }
             catch (Exception e) { Report(e); more = false; }
             if (!more || co.done) { co.done = true; coroutines.Remove(co); return; }
-            object y = co.routine.Current;
             co.resumeFrame = Time.frameCount + 1;
-            co.resumeAt = y is WaitForSeconds w ? Time.time + w.seconds : 0;
-            co.waitingFor = y as Coroutine;
+            co.resumeAt = co.routine.Current is WaitForSeconds w ? Time.time + w.seconds : 0;
         }
 
         static void StepCoroutines()
@@ -271,7 +269,6 @@ namespace UnityEngine
             foreach (var co in coroutines.ToArray())
             {
                 if (co.done || Time.frameCount < co.resumeFrame || Time.time < co.resumeAt) continue;
-                if (co.waitingFor != null && !co.waitingFor.done) continue;
                 Advance(co);
             }
         }

@@ -68,7 +68,6 @@ namespace UnityEngine
         internal IEnumerator routine;
         internal float resumeAt;
         internal int resumeFrame;
-        internal Coroutine waitingFor;
         internal bool done;
     }
 
