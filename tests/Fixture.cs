@@ -51,6 +51,14 @@ public abstract class EngineTest : IDisposable
     public static Component AddComponent(GameObject go, Type type) =>
         (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
 
+    /// <summary>A sound source holding a blank clip.</summary>
+    protected static AudioSource NewSound(string name = "sound")
+    {
+        var sound = new GameObject(name).AddComponent<AudioSource>();
+        sound.clip = new AudioClip();
+        return sound;
+    }
+
     /// <summary>Releases a virtual button, as a touch does, and runs the frame that sees it.</summary>
     protected static void Release(string button)
     {

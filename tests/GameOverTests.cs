@@ -8,20 +8,13 @@ using Xunit;
 /// <summary>G10 pause and game over, G11 the last-chance continue, G12 the records kept at game over.</summary>
 public class GameOverTests : EngineTest
 {
-    static AudioSource Sound(string name)
-    {
-        var source = new GameObject(name).AddComponent<AudioSource>();
-        source.clip = new AudioClip();
-        return source;
-    }
-
     static stop_sys Pause()
     {
         stop_sys pause = null;
         Engine.Build(() =>
         {
             pause = Make("pause", typeof(Animator), typeof(stop_sys)).GetComponent<stop_sys>();
-            pause.sound01 = Sound("pause sound");
+            pause.sound01 = NewSound("pause sound");
             pause.chips = new GameObject("game over chips");
         });
         Engine.Frame();
@@ -91,9 +84,9 @@ public class GameOverTests : EngineTest
             dialog.hituyoumetal = new GameObject("price").AddComponent<Text>();
             dialog.nowmetal = new GameObject("coins").AddComponent<Text>();
             dialog.awaketext = new GameObject("state").AddComponent<Text>();
-            dialog.awakeSE = Sound("awake sound");
-            dialog.buttonSE = Sound("button sound");
-            dialog.errorSE = Sound("error sound");
+            dialog.awakeSE = NewSound("awake sound");
+            dialog.buttonSE = NewSound("button sound");
+            dialog.errorSE = NewSound("error sound");
             dialog.canvasObject = new GameObject("canvas");
             dialog.tarimasen = Engine.Prefab("not enough");
             dialog.dogaButton = Make("ad button", typeof(Animator), typeof(dogabutton));

@@ -10,13 +10,6 @@ public abstract class MenuTest : EngineTest
 {
     protected static Text NewText(string name = "text") => new GameObject(name).AddComponent<Text>();
 
-    protected static AudioSource NewSound(string name = "sound")
-    {
-        var sound = new GameObject(name).AddComponent<AudioSource>();
-        sound.clip = new AudioClip();
-        return sound;
-    }
-
     protected static Sprite[] Sprites(int count) => Enumerable.Range(0, count).Select(_ => new Sprite()).ToArray();
 
     protected static T Script<T>(string name, params Type[] others) where T : Component =>

@@ -4,13 +4,6 @@ using Xunit;
 /// <summary>G13: the game scene's music follows the height, the game over, the pause and the awakening.</summary>
 public class MusicTests : EngineTest
 {
-    static AudioSource Track(string name)
-    {
-        var source = new GameObject(name).AddComponent<AudioSource>();
-        source.clip = new AudioClip();
-        return source;
-    }
-
     bgm_controller music;
 
     void Music()
@@ -18,8 +11,8 @@ public class MusicTests : EngineTest
         Engine.Build(() =>
         {
             music = Make("music", typeof(AudioSource), typeof(bgm_controller)).GetComponent<bgm_controller>();
-            music.mainbgm = Track("main"); music.overbgm = Track("over"); music.awakebgm = Track("awake");
-            music.taikikenbgm = Track("sky"); music.utyubgm = Track("space"); music.tukibgm = Track("moon");
+            music.mainbgm = NewSound("main"); music.overbgm = NewSound("over"); music.awakebgm = NewSound("awake");
+            music.taikikenbgm = NewSound("sky"); music.utyubgm = NewSound("space"); music.tukibgm = NewSound("moon");
             music.mainbgm.Play();
         });
         Engine.Frame();
@@ -70,7 +63,7 @@ public class MusicTests : EngineTest
         Engine.Build(() =>
         {
             var pause = Make("pause", typeof(Animator), typeof(stop_sys)).GetComponent<stop_sys>();
-            pause.sound01 = Track("pause sound");
+            pause.sound01 = NewSound("pause sound");
             pause.chips = new GameObject("chips");
         });
         Music();
