@@ -9,14 +9,14 @@ public class ScrollController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Builds 22 labelled rows. nodeact.kasanum is left at 21, the last index written.
+		// Builds 22 labelled rows; each row takes its index from nodeact.kasanum as it is made.
 		for (int i = 0; i < 22; i++) {
+			nodeact.kasanum = i;
 			RectTransform obj = Instantiate(prefab);
 			obj.SetParent (transform, false);
 			
 			Text text = obj.GetComponentInChildren<Text> ();
 			text.text = "item:"+i.ToString();
-			nodeact.kasanum = i;
 			
 		}
 		

@@ -6,7 +6,7 @@ public class btact : MonoBehaviour {
 	
 
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 
 		i = nodeact.kasanum.ToString ();
 
@@ -14,8 +14,8 @@ public class btact : MonoBehaviour {
 
 	public void SetUpState(string name)
 	{
-		// The passed name is ignored. The index copied from nodeact.kasanum at Start is used
-		// instead.
+		// The passed name is ignored. The index copied from nodeact.kasanum when the row was made
+		// is used instead.
 		name = "buy" + i.ToString ();
 		UnitySampleAssets.CrossPlatformInput.CrossPlatformInputManager.SetButtonUp (name);
 	}

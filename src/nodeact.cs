@@ -18,12 +18,16 @@ public class nodeact : MonoBehaviour {
 
 	public string name;
 	/// <summary>
-	/// Static and shared by all nodes. Each node reads the value left before its own Start ran.
+	/// Static and shared by all nodes. Each node copies the value set just before it was made.
 	/// </summary>
 	public static int kasanum;
 	
 	public UnityEngine.EventSystems.PointerEventData even;
 	
+	void Awake () {
+		zan = kasanum;
+	}
+
 	// Use this for initialization
 	void Start () {
 
@@ -34,8 +38,6 @@ public class nodeact : MonoBehaviour {
 		eve = but.GetComponentInChildren<UnityEngine.EventSystems.EventTrigger> ();
 		
 		// With zan 5, the buttons become equip5 and equiped5, while the buy button is always buy0.
-		zan = kasanum;
-		
 		name = "buy0";
 		bu.SetUpState(name);
 		eq.SetUpState ("equip" + zan);

@@ -245,9 +245,13 @@ public class MenuShopTests : MenuTest
         Assert.True(Open(shop));
         Assert.Equal(0, allstatics.buy_num);
         Assert.Equal(21, allstatics.fraver_num);
-        made[21].GetComponentInChildren<btact>().SetUpState("");
-        Engine.Frame();
-        Assert.Equal(21, allstatics.buy_num);
+        // Each row's buy button raises its own item.
+        foreach (int row in new[] { 6, 13 })
+        {
+            made[row].GetComponentInChildren<btact>().SetUpState("");
+            Engine.Frame();
+            Assert.Equal(row, allstatics.buy_num);
+        }
 
         Transform fifth = entries.Cast<Transform>().ElementAt(5);
         Assert.Equal(22, entries.Cast<Transform>().Count());
