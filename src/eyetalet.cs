@@ -36,8 +36,8 @@ public class eyetalet : MonoBehaviour {
 
 
 		enemy.CounterStopAct ();
-		StartCoroutine ("fire");
 		move = true;
+		StartCoroutine ("fire");
 	}
 
 	void Update () {

@@ -36,8 +36,8 @@ public class firetalet : MonoBehaviour {
 
 
 		enemy.CounterStopAct ();
-		StartCoroutine ("fire");
 		move = true;
+		StartCoroutine ("fire");
 
 	}
 

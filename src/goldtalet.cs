@@ -35,10 +35,10 @@ public class goldtalet : MonoBehaviour {
 	void OnEnable(){
 		enemy = GetComponent<enemy> ();
 
-		// The charge effect is hidden on reuse so it doesn't carry over from the last life.
+		// The charge effect is hidden and the counter closed on reuse, so neither carries over from the last life.
 		charger.SetActive(false);
 
-		charger.SetActive(false);
+		enemy.CounterStopAct ();
 		StartCoroutine ("fire");
 	}
 

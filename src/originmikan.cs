@@ -2,8 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Chaser that fires a three-shot fan from points above itself. It never calls CounterStopAct on
-/// enable.
+/// Chaser that fires a three-shot fan from points above itself. The counter is closed on enable.
 /// </summary>
 public class originmikan : MonoBehaviour {
 	public GameObject bullet;
@@ -14,6 +13,7 @@ public class originmikan : MonoBehaviour {
 	enemy enemy;
 	void OnEnable () {
 		enemy = GetComponent<enemy>();
+		enemy.CounterStopAct ();
 		StartCoroutine ("fire");//コルーチン名
 		
 		player = GameObject.FindGameObjectWithTag("Player").transform;

@@ -36,7 +36,9 @@ public class EnemyTests : EngineTest
     }
 
     /// <summary>A turret as the spawner takes it from the pool, speed 1, range 2, waits 0.5 s; pinned ones in a unit.</summary>
-    GameObject Turret(Type type, float x, float y)
+    GameObject Turret(Type type, float x, float y) => Arena.Spawn(TurretPrefab(type), x, y).GetComponentInChildren<enemy>().gameObject;
+
+    GameObject TurretPrefab(Type type)
     {
         GameObject prefab = Enemy(type, typeof(SpriteRenderer)), root = prefab;
         Component script = prefab.transform.GetComponent(type);
@@ -51,7 +53,7 @@ public class EnemyTests : EngineTest
             prefab.transform.parent = root.transform;
             type.GetField("moto")?.SetValue(script, root);
         }
-        return Arena.Spawn(root, x, y).GetComponentInChildren<enemy>().gameObject;
+        return root;
     }
 
     static bool Cue(GameObject turret) => turret.transform.Cast<Transform>().First(t => t.name == "attack").gameObject.activeInHierarchy;
@@ -153,6 +155,40 @@ public class EnemyTests : EngineTest
         if (distance >= 0) Assert.Equal(distance, Arena.Distance(turret, player), 0.15f);
         Arena.Touch(turret, umbrella);
         Assert.Equal(1, allstatics.geki[0]);
+    }
+
+    /// <summary>
+    /// A turret hit inside its counter window, released and taken again from the pool, starts with
+    /// the window closed: no cue, and a hit before the window opens again gives no bonus.
+    /// </summary>
+    [Theory]
+    [InlineData(typeof(goldtalet), 2f)]
+    [InlineData(typeof(originmikan), 0.7f)]
+    public void AReusedTurretStartsWithItsCounterWindowClosed(Type type, float inWindow)
+    {
+        GameObject prefab = TurretPrefab(type), turret = Arena.Spawn(prefab, 0, 4);
+        Engine.Run(inWindow);
+        Arena.Touch(turret, umbrella);
+        var bonus = Arena.Tally;
+        Assert.True(bonus.score > 0);
+        ObjectPool.instance.ReleaseGameObject(turret);
+        Assert.Same(turret, Arena.Spawn(prefab, 0, 4));
+        Engine.Run(0.2f);
+        Assert.False(Cue(turret));
+        Arena.Touch(turret, umbrella);
+        Assert.Equal((bonus, 2), (Arena.Tally, allstatics.geki[0]));
+    }
+
+    /// <summary>Turrets that stand still from their wind-up through their last volley do so from their first one.</summary>
+    [Theory]
+    [InlineData(typeof(eyetalet))]
+    [InlineData(typeof(firetalet))]
+    public void ATurretStandsStillThroughItsFirstVolley(Type type)
+    {
+        GameObject turret = Turret(type, 0, 4);
+        Engine.Run(1.5f);
+        Assert.Equal(new Vector3(0, 4), turret.transform.position);
+        Assert.NotEmpty(Arena.Copies(shot));
     }
 
     /// <summary>
