@@ -120,6 +120,7 @@ public class CameraSkyTests : EngineTest
         piece.SendMessage("OnTriggerStay2D", area);
         Assert.True(piece.GetComponent<SpriteRenderer>().enabled);
         piece.SendMessage("OnTriggerExit2D", area);
+        Engine.Frame();
         Assert.True(piece == null);
     }
 

@@ -247,6 +247,7 @@ public class EnemyTests : EngineTest
         GameObject explosion = Arena.Live(blast).Single();
         explosion.SendMessage("Hassei");
         explosion.SendMessage("AnimationFinish");
+        Engine.Frame();
         Assert.True(explosion == null);
         Assert.Equal((5f, 1), (MathF.Round(Arena.Live(fire).Single().transform.position.y, 1), allstatics.enelimit));
 

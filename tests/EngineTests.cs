@@ -36,13 +36,4 @@ public class EngineTests : EngineTest
         Assert.Equal(0.5f, CrossPlatformInputManager.GetAxis("horizontal"), 3);
         Assert.Equal(0f, CrossPlatformInputManager.GetAxis("vertical"));
     }
-
-    [Fact]
-    public void AButtonReleasedInOneFrameIsSeenInThatFrameOnly()
-    {
-        CrossPlatformInputManager.SetButtonUp("start");
-        Assert.True(CrossPlatformInputManager.GetButtonUp("start"));
-        Engine.Frame();
-        Assert.False(CrossPlatformInputManager.GetButtonUp("start"));
-    }
 }

@@ -129,6 +129,7 @@ public class GameOverTests : EngineTest
         dialog.SendMessage("DenchiCharger");
         Assert.True(allstatics.charging);
         Assert.Equal(1, Time.timeScale);
+        Engine.Frame();
         Assert.True(dialog == null);
     }
 
@@ -168,6 +169,7 @@ public class GameOverTests : EngineTest
         dialog.SendMessage("GameOver");
         Assert.Equal(0, allstatics.timegage);
         Assert.Equal(1, Time.timeScale);
+        Engine.Frame();
         Assert.True(dialog == null);
 
         allstatics.timegage = 50;

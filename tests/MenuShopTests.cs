@@ -79,6 +79,8 @@ public class MenuShopTests : MenuTest
         PlayerPrefs.SetInt("allcoin", 500);
         Engine.Build(BuildShop);
         Engine.Frame();
+        // buy_action starts first and destroys item 0's cover; buy_button_act still finds it first.
+        Assert.True(covers[0] == null && covers[1] != null);
 
         Release("buy1");
         Assert.True(Open(shop));

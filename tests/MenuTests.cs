@@ -205,6 +205,7 @@ public class MenuTests : MenuTest
         Assert.Equal(1, PlayerPrefs.GetInt("tuto"));
         Assert.True(Open(shown, "close"));
         shown.SendMessage("AnimationOwari");
+        Engine.Frame();
         Assert.True(shown == null);
         CrossPlatformInputManager.SetButtonDown("Jump");
         Engine.Frame();

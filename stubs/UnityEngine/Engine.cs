@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine: the engine's own part. It keeps the scene, calls the scripts'
 // messages by name (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable), runs
 // coroutines, moves rigidbodies, loads the scenes registered by name and takes the input that a
-// player would give. Nothing is rendered and no collisions are detected: contacts are messages.
+// player would give. Object.Destroy takes effect at the end of the frame, after LateUpdate; loading
+// a scene and Reset destroy at once. Nothing is rendered and no collisions are detected: contacts
+// are messages.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,6 +16,7 @@ namespace UnityEngine
     {
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        static readonly List<Object> doomed = new List<Object>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static int loading;
@@ -45,7 +48,7 @@ namespace UnityEngine
         {
             if (!scenes.TryGetValue(name, out Action setup)) { Debug.LogError("Scene '" + name + "' is not registered"); return; }
             foreach (var go in objects.ToArray())
-                if (!go.isPrefab && go.transform.parent == null) Destroy(go);
+                if (!go.isPrefab && go.transform.parent == null) DestroyNow(go);
             Application.loadedLevelName = name;
             Build(setup);
         }
@@ -56,8 +59,9 @@ namespace UnityEngine
         /// <summary>Empties the scene and the registered scenes, and sets time, input and the save folder anew.</summary>
         public static void Reset(string dataPath)
         {
-            foreach (var go in objects.ToArray()) Destroy(go);
+            foreach (var go in objects.ToArray()) DestroyNow(go);
             objects.Clear();
+            doomed.Clear();
             coroutines.Clear();
             scenes.Clear();
             errors.Clear();
@@ -80,7 +84,13 @@ namespace UnityEngine
         static IEnumerable<GameObject> Tree(GameObject go) =>
             new[] { go }.Concat(go.transform.children.ToArray().SelectMany(t => Tree(t.gameObject)));
 
+        /// <summary>Object.Destroy: the object stays, unequal to null, until the end of the frame.</summary>
         internal static void Destroy(Object obj)
+        {
+            if (!(obj is null || obj.destroyed || doomed.Contains(obj))) doomed.Add(obj);
+        }
+
+        static void DestroyNow(Object obj)
         {
             if (obj is null || obj.destroyed) return;
             if (obj is GameObject go)
@@ -304,7 +314,7 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame of dt unscaled seconds: Start for new scripts, FixedUpdate and physics in fixed
-        /// steps of scaled time, Update, coroutines, LateUpdate.
+        /// steps of scaled time, Update, coroutines, LateUpdate, then the objects destroyed in it go.
         /// </summary>
         public static void Frame(float dt = 1f / 60f)
         {
@@ -324,6 +334,11 @@ namespace UnityEngine
             Each("Update");
             StepCoroutines();
             Each("LateUpdate");
+            while (doomed.Count > 0)
+            {
+                DestroyNow(doomed[0]);
+                doomed.RemoveAt(0);
+            }
             Time.frameCount++;
         }
 
