@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class ScrollController : MonoBehaviour {
+	[SerializeField]
 	private string name ;
 	public GameObject[] buyn ;
 	[SerializeField]

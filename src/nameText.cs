@@ -101,7 +101,7 @@ string m;
 		} else if (allstatics.fraver_num ==  8) {
 			eqnam = "charger";  
 		} else if (allstatics.fraver_num ==  9) {
-			eqnam = "adupter";  
+			eqnam = "adapter";  
 		} else if (allstatics.fraver_num ==  10) {
 			eqnam = "flail";  
 		} else if (allstatics.fraver_num ==  11) {
@@ -162,7 +162,7 @@ string m;
 			frnam = "charger";  
 		} else if (allstatics.fraver_num ==  9) {
 
-			frnam = "adupter";  
+			frnam = "adapter";  
 		} else if (allstatics.fraver_num ==  10) {
 
 			frnam = "flail";  

@@ -51,7 +51,7 @@ if (allstatics.eq_num == 0){
 }else if(allstatics.eq_num == 8){
 				m="charger";
 }else if(allstatics.eq_num == 9){
-				m="adupter";
+				m="adapter";
 }else if(allstatics.eq_num == 10){
 				m="flail";
 }else if(allstatics.eq_num == 11){

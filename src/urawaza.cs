@@ -64,6 +64,7 @@ public class urawaza : MonoBehaviour {
 			// Only the free path records today; the ad path through kokoku 3 does not, so it can
 			// repeat.
 			PlayerPrefs.SetString ("past", sn);
+			s = sn;
 			GameObject urawaza = (GameObject)Instantiate (suc);
 			urawaza.transform.SetParent (canvasObject.transform, false);
 		}
@@ -96,7 +97,7 @@ public class urawaza : MonoBehaviour {
 		
 	
 	
-		// s is read only in Start, so the text changes after the next scene load.
+		// s is read in Start and set when the free bonus is taken, so the text changes at once.
 		if (s != sn) {
 			nai = "シュトクmetalガ\nイチドダケ 2バイ ニ\nナリマス.\nドウシマスカ?\n\nムリョウ ウラワザハ 1ニチ\n1カイ シカ ツカエマセン.";
 			

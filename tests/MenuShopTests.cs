@@ -228,6 +228,7 @@ public class MenuShopTests : MenuTest
             node.end = PrefabChild(row, "equipped", typeof(ButtonHandler));
             var list = Script<ScrollController>("item list");
             SetSerialized(list, "prefab", row.transform);
+            SetSerialized(list, "name", "shop");
             rows = list.transform;
             var buyButton = Script<buynmer>("buy button", typeof(ButtonHandler));
             buyButton.but = buyButton.gameObject;
@@ -254,6 +255,10 @@ public class MenuShopTests : MenuTest
             Engine.Frame();
             Assert.Equal(row, allstatics.buy_num);
         }
+
+        // The list's own button, named in the scene.
+        rows.GetComponent<ScrollController>().SetUpState();
+        Assert.True(CrossPlatformInputManager.GetButtonUp("shop"));
 
         Transform fifth = entries.Cast<Transform>().ElementAt(5);
         Assert.Equal(22, entries.Cast<Transform>().Count());

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using Xunit;
 
 public abstract class MenuTest : EngineTest
 {
@@ -16,8 +17,12 @@ public abstract class MenuTest : EngineTest
         Make(name, others.Append(typeof(T)).ToArray()).GetComponent<T>();
 
     /// <summary>Fills a private [SerializeField] field, as the engine does from the scene.</summary>
-    protected static void SetSerialized(object script, string field, object value) =>
-        script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, value);
+    protected static void SetSerialized(object script, string field, object value)
+    {
+        FieldInfo f = script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic);
+        Assert.True(f.IsDefined(typeof(SerializeField)), field + " is not filled from the scene");
+        f.SetValue(script, value);
+    }
 
     /// <summary>A prefab whose root is a RectTransform, as the UI prefabs are.</summary>
     protected static GameObject UiPrefab(string name, params Type[] components)
