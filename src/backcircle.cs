@@ -8,7 +8,7 @@ public class backcircle : MonoBehaviour {
     void OnEnable ()
     {
         // Scale starts at 0, jumps to 2 on the first frames, then shrinks by 1 each frame after
-        // 9.5 seconds.
+        // 9.5 seconds until it is 0.
         dekasa = 0;
         spin = 0;
         nowtime = 0;
@@ -25,7 +25,7 @@ public class backcircle : MonoBehaviour {
         {
             dekasa += 1;
         }
-        else if(nowtime > 9.5f)
+        else if(nowtime > 9.5f && dekasa > 0)
         {
             dekasa -= 1;
         }

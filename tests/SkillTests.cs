@@ -182,7 +182,9 @@ public class SkillTests : EngineTest
         Assert.Equal(("hacked", "*`-%"), (note.text, percent.text));
         allstatics.beamp = 1;
         PressZ();
-        Assert.Single(Arena.Copies(effect));
+        GameObject circle = Assert.Single(Arena.Copies(effect));
+        Engine.Run(10f);
+        Assert.Equal(0f, circle.transform.localScale.x);
 
         Engine.Build(() => flail = Arena.Thing("Respawn", typeof(Rigidbody2D), typeof(hahen_move)));
         Scene(10, typeof(flail));
