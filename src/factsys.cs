@@ -69,6 +69,7 @@ public class factsys : MonoBehaviour {
 		if (c.gameObject.tag == "kasa") {
 						StopCoroutine("fire");
 				} 
+		if (c.gameObject.tag == "kasa" || c.gameObject.tag == "kasabullet")
 		this.enemy.BurstTrriger (c);
 	}
 }

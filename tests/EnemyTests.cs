@@ -108,7 +108,7 @@ public class EnemyTests : EngineTest
     /// <summary>
     /// Each turret from 4 above the player: its cue shows before its first volley, which comes from
     /// the pool on its timer; in 5 s it has closed in or keeps its range (distance -1: not checked);
-    /// an umbrella hit then counts its kill.
+    /// touching the player counts nothing, an umbrella hit then counts its kill.
     /// </summary>
     [Theory]
     [InlineData(typeof(talet), 0.6f, 1, 0f)]
@@ -153,6 +153,7 @@ public class EnemyTests : EngineTest
         Assert.Equal(0, volley);
         Assert.Equal(firstShot > 0, cueBeforeShot);
         if (distance >= 0) Assert.Equal(distance, Arena.Distance(turret, player), 0.15f);
+        Arena.Send(turret, "OnTriggerEnter2D", player);
         Arena.Touch(turret, umbrella);
         Assert.Equal(1, allstatics.geki[0]);
     }
