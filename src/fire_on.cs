@@ -18,6 +18,7 @@ public class fire_on : MonoBehaviour {
 	private int hahennum;
 
 	private bool breaking;
+	private bool counted;
 
 	private Collider2D col;
 	void OnEnable(){
@@ -31,9 +32,10 @@ public class fire_on : MonoBehaviour {
 		stateInfo = animator.GetCurrentAnimatorStateInfo(0);
 		animator.SetBool ("burst", false);
 
-		// Counts toward the live enemy limit only when LB is zero or below, yet hits below always
-		// decrement it.
-		if (allstatics.LB <= 0) {
+		// Counts toward the live enemy limit only when LB is zero or below, and only then do hits
+		// below decrement it.
+		counted = allstatics.LB <= 0;
+		if (counted) {
 			allstatics.enelimit ++;
 		}
 
@@ -46,18 +48,19 @@ public class fire_on : MonoBehaviour {
 			breaking = true;
 		}
 		//アニメーションのステイトを取得
+		stateInfo = animator.GetCurrentAnimatorStateInfo(0);
 		if (stateInfo.IsName ("Base Layer.normal")) {
 
 
 			if (c.gameObject.tag == "kasa") {
 				animator.SetBool ("burst", true);
-				allstatics.enelimit --;
+				if (counted) allstatics.enelimit --;
 				// Becomes a trigger after the umbrella hit so it passes through the level while
 				// bursting.
 				col.isTrigger = true;
 			} else if(c.gameObject.tag == "kasabullet") {
 				animator.SetBool ("burst", true);
-				allstatics.enelimit --;
+				if (counted) allstatics.enelimit --;
 
 				// Released to the pool before the shards spawn; the shards still use this
 				// transform's position.
@@ -88,13 +91,14 @@ public class fire_on : MonoBehaviour {
 
 	void OnTriggerExit2D (Collider2D c) {
 
+		stateInfo = animator.GetCurrentAnimatorStateInfo(0);
 		if (c.gameObject.tag == "destroyarea") {
 
 			animator.SetBool ("burst", false);
 			if (stateInfo.IsName ("Base Layer.normal")) {
 				// Only objects still in "normal" state are uncounted here, so burst ones aren't
 				// counted twice.
-				allstatics.enelimit --;
+				if (counted) allstatics.enelimit --;
 			}
 			ObjectPool.instance.ReleaseGameObject (gameObject);
 
@@ -134,6 +138,7 @@ public class fire_on : MonoBehaviour {
 	}
 
 	void OnCollisionEnter2D (Collision2D c) {
+		stateInfo = animator.GetCurrentAnimatorStateInfo(0);
 		if (stateInfo.IsName ("Base Layer.talet")) {
 
 			if (breaking) {

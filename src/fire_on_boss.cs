@@ -34,8 +34,7 @@ public class fire_on_boss : MonoBehaviour
 
         animator = GetComponent(typeof(Animator)) as Animator;
 
-        // stateInfo is refreshed only here and in OnTriggerStay2D; the Enter, Exit and Collision
-        // checks use the last cached state.
+        // stateInfo is refreshed here and at each trigger and collision callback.
         stateInfo = animator.GetCurrentAnimatorStateInfo(0);
 
         animator.SetBool("burst", false); 
@@ -50,6 +49,7 @@ public class fire_on_boss : MonoBehaviour
             // enable.
             breaking = true;
         }
+        stateInfo = animator.GetCurrentAnimatorStateInfo(0);
         if (stateInfo.IsName("Base Layer.normal"))
         {
             if (c.gameObject.tag == "kasa")
@@ -76,6 +76,7 @@ public class fire_on_boss : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D c)
     {
+        stateInfo = animator.GetCurrentAnimatorStateInfo(0);
         if(c.gameObject.tag == "destroyarea")
         {
             animator.SetBool("burst", false);
@@ -115,6 +116,7 @@ public class fire_on_boss : MonoBehaviour
 
     void OnCollisionEnter2D(Collision2D c)
     {
+        stateInfo = animator.GetCurrentAnimatorStateInfo(0);
         if (stateInfo.IsName ("Base Layer.talet") && breaking)
         {
             ObjectPool.instance.ReleaseGameObject (this.gameObject);
