@@ -184,8 +184,7 @@ public class hassei : MonoBehaviour
                     {
                         if(transform.position.y < 700){
                             // With LB at 0 the top quarter spawns a Talet plus a Units group; with
-                            // LB at 1 or more, Units only fires when dore lands on exactly 100,
-                            // which a float roll almost never does.
+                            // LB at 1 or more, rolls above 99 spawn Units and the rest a Talet.
                             dore = Random.Range(1, 100f);
                             if (dore <= 25)
                             {
@@ -208,7 +207,7 @@ public class hassei : MonoBehaviour
                             {
                                 Talet();
                             }
-                            else if (dore >= 100 && allstatics.LB >= 1)
+                            else if (dore > 99 && allstatics.LB >= 1)
                             {
                                 Units();
                             }
