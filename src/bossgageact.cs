@@ -44,9 +44,9 @@ public class bossgageact : MonoBehaviour {
 			act = true;
 		}
 
-		// bosshp runs 0 to 6; a value of 3 fills half the gauge.
+		// bosshp runs 0 to 6; a value of 3 fills half the gauge and shows 50%.
 		gage.fillAmount = allstatics.bosshp / 6;
-		bossHp.text = (int)allstatics.bosshp * 100 + "%";
+		bossHp.text = (int)(allstatics.bosshp / 6 * 100) + "%";
 	}
 
 }
