@@ -182,8 +182,8 @@ public class boss : MonoBehaviour {
 			col.isTrigger = true;
 
 			for(int i = 1; i <= 3 ; i++ ){
-				float pox = Random.Range(-1,1);
-				float poy = Random.Range(-1,1);
+				float pox = Random.Range(-1f,1f);
+				float poy = Random.Range(-1f,1f);
 				ObjectPool.instance.GetGameObject(breaking,this.transform.position + new Vector3(pox ,poy,0),Quaternion.Euler (0, 0, 0));
 				
 				yield return new WaitForSeconds (0.2f);
