@@ -15,13 +15,12 @@ public class tenjyo_act : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		spre.color = new Color (1, 1, 1, apoint);
-
 		if (apoint <= 0.5f) {
 
 			apoint = 0.5f;
 		
 		}
+		spre.color = new Color (1, 1, 1, apoint);
 
 	}
 
