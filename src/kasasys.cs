@@ -10,6 +10,8 @@ public class kasasys : MonoBehaviour {
     float coinvol;
     int ene;
     itemAct iAct;
+    // Stops combo from doubling on every frame while the gauge stays full.
+    bool seter = true;
     // Use this for initialization
     void Start ()
     {
@@ -56,14 +58,16 @@ public class kasasys : MonoBehaviour {
         {
             coinvol = Mathf.Floor(allstatics.combo * 0.1f);
         }
-        // While hpspeed is 1 or more, combo doubles on every frame.
-        if(allstatics.hpspeed >= 1)
+        // When hpspeed reaches 1, combo doubles once; it can double again only after hpspeed has
+        // fallen below 1.
+        if(allstatics.hpspeed >= 1 && seter)
         {
             for(int i = 1; i <= 1; i++)
         {
             allstatics.combo *= 2;
         }
         }
+        seter = allstatics.hpspeed < 1;
     }
     // 他の当たり判定オブジェクトに接触したときのイベント
     void OnTriggerEnter2D (Collider2D c)

@@ -16,13 +16,13 @@ public class magfield : MonoBehaviour {
 
 	void OnTriggerStay2D( Collider2D c)
 	{
-		if(c.gameObject.tag=="metal_b"||c.gameObject.tag=="metal_b"||c.gameObject.tag=="metal_b")
+		if(c.gameObject.tag=="metal_b"||c.gameObject.tag=="metal_s"||c.gameObject.tag=="metal_g")
 		{
 			Vector3 a=player.position;
 			Vector3 dis=a-c.transform.position;
 			dis=dis.normalized;
-			// Steps 10 units per second from the pickup's position toward the player.
-			transform.position=c.transform.position+dis*10*Time.deltaTime;
+			// Pulls the pickup 10 units per second toward the player.
+			c.transform.position=c.transform.position+dis*10*Time.deltaTime;
 		}
 	}
 }

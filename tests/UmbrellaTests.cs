@@ -73,6 +73,10 @@ public class UmbrellaTests : EngineTest
         Assert.Equal((380f, 15f, 102.15f, 0.05f), Arena.Tally);
         Engine.Frame();
         Assert.False(umbrella.GetComponent<Collider2D>().enabled);
+        // A full gauge doubles the combo once, not on every frame it stays full.
+        allstatics.hpspeed = 1.2f;
+        Engine.Run(1f);
+        Assert.Equal(30f, allstatics.combo);
     }
 
     [Fact]
@@ -147,17 +151,20 @@ public class UmbrellaTests : EngineTest
     {
         Scene(0);
         GameObject field = Arena.Thing("magfield", typeof(magfield));
-        GameObject coin = Arena.Spawn(coins[0], 3), energy = Arena.Spawn(ball, -3);
-        coin.GetComponent<Rigidbody2D>().isKinematic = energy.GetComponent<Rigidbody2D>().isKinematic = true;
+        GameObject coin = Arena.Spawn(coins[0], 3), energy = Arena.Spawn(ball, -3), gold = Arena.Spawn(coins[2], 0, 3);
+        coin.GetComponent<Rigidbody2D>().isKinematic = energy.GetComponent<Rigidbody2D>().isKinematic = gold.GetComponent<Rigidbody2D>().isKinematic = true;
         Engine.Frame();
         Arena.Touch(coin, field);
         Arena.Send(energy, "OnTriggerStay2D", field);
+        // The field's own stay pulls a coin 10 units a second toward the player (1/6 in this frame) and stays put.
         Arena.Send(field, "OnTriggerStay2D", coin);
+        Arena.Send(field, "OnTriggerStay2D", gold);
         Engine.Run(0.5f);
-        Assert.Equal((1.5f, -1.5f), (MathF.Round(coin.transform.position.x, 2), MathF.Round(energy.transform.position.x, 2)));
+        Assert.Equal((1.33f, -1.5f), (MathF.Round(coin.transform.position.x, 2), MathF.Round(energy.transform.position.x, 2)));
+        Assert.Equal((Vector3.zero, 2.83f), (field.transform.position, MathF.Round(gold.transform.position.y, 2)));
         Arena.Send(coin, "OnTriggerExit2D", field);
         Engine.Run(0.5f);
-        Assert.Equal(1.5f, coin.transform.position.x, 2);
+        Assert.Equal(1.33f, coin.transform.position.x, 2);
 
         GameObject area = Arena.Thing("destroyarea", typeof(destroyarea));
         GameObject[] leaving = { coin, energy, field, umbrella, enemy, Arena.Thing("background") };
