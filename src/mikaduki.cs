@@ -23,7 +23,7 @@ public class mikaduki : MonoBehaviour {
 
 	private bool kakusei;
 		// Use this for initialization
-	void  Start (){
+	void  Awake (){
 		rend = gameObject.GetComponent<SpriteRenderer>();
 	
 		kakusei = false;

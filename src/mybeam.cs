@@ -38,9 +38,9 @@ public class mybeam : MonoBehaviour {
 		 iii = 0f;
 		 iii = 0.1f;
 		 while(iii <= 4.0f){
-			 // Shrinking subtracts the same running values from the width: 3.1 − 0.1 − 1.1 − 2.1 −
-			 // 3.1 = −3.3, so the final width is negative.
-			 transform.localScale = new Vector3(transform.localScale.x - iii, 4, 1);
+			 // Shrinking subtracts the running values 0.1, 1.1, 2.1 and 3.1 from the width, stopping
+			 // at 0 so the beam closes instead of flipping.
+			 transform.localScale = new Vector3(Mathf.Clamp(transform.localScale.x - iii, 0f, 4f), 4, 1);
 		 	yield return new WaitForSeconds(0.02f);
 	     iii += 1.0f;
   	 	}

@@ -17,9 +17,9 @@ public class negibullet : MonoBehaviour {
 		
 		animator = GetComponent(typeof(Animator)) as Animator;
 		
-		// The target is whichever object tagged enemy is found when the bullet is enabled. This
-		// throws if no enemy exists.
-		this.player = GameObject.FindGameObjectWithTag("enemy").transform;
+		// The target is whichever object tagged enemy is found when the bullet is enabled; with no
+		// enemy there is no target and the bullet keeps its heading.
+		this.player = GameObject.FindGameObjectWithTag("enemy")?.transform;
 	}
 	
 	void Update(){
@@ -32,7 +32,7 @@ public class negibullet : MonoBehaviour {
 		//Animationの名前を取得してStateInfoの中に保管されるのでそれを比較して
 		//特定のアニメーションの時を処理しています
 		if(stateInfo.IsName("Base Layer.originbullet")){
-			// While in the origin state, the bullet keeps turning to face its target.
+			// While in the origin state, the bullet keeps turning to face its target, if it has one.
 			Kakudochenge();
 		}
 		// While in the fire state, the bullet's velocity along local down is set every frame.
@@ -43,7 +43,7 @@ public class negibullet : MonoBehaviour {
 	
 	//ブーメランの登場時に向きを整える。
 	void Kakudochenge(){
-		transform.LookAt2D(player.transform, Vector2.up);
+		if (player != null) transform.LookAt2D(player.transform, Vector2.up);
 	}
 	
 	//ブーメランを待機状態から発射する。

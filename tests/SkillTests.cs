@@ -137,6 +137,29 @@ public class SkillTests : EngineTest
         Arena.Touch(shot, enemy);
         Engine.Run(0.5f);
         Assert.Equal((false, 7), (shot.activeInHierarchy, Arena.Live(moonshot.GetComponent<moonshot>().bom.GetComponent<moonbom>().bom).Length));
+
+        // A crescent whose renderer was not set animates from its first enable.
+        Sprite first = new Sprite();
+        GameObject moon = null;
+        Engine.Build(() =>
+        {
+            moon = Arena.Thing("Untagged", typeof(SpriteRenderer), typeof(mikaduki));
+            Arena.Set(moon.GetComponent<mikaduki>(), ("spr", new[] { first, first, first, first }), ("light", new GameObject("light")));
+        });
+        Assert.Equal(first, moon.GetComponent<SpriteRenderer>().sprite);
+    }
+
+    [Fact]
+    public void ALeekShotWithNoEnemyAboutFliesOnAlongItsHeading()
+    {
+        GameObject prefab = Shot(typeof(negibullet));
+        prefab.GetComponent<negibullet>().speed = 5;
+        GameObject shot = Arena.Spawn(prefab);
+        shot.GetComponent<Animator>().Play("originbullet");
+        Engine.Frame();
+        shot.GetComponent<Animator>().Play("hassya");
+        Engine.Frame();
+        Assert.Equal(-5f, shot.GetComponent<Rigidbody2D>().velocity.y, 3);
     }
 
     /// <summary>
