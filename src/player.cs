@@ -230,10 +230,10 @@ public class player : MonoBehaviour
         float x = CrossPlatformInputManager.GetAxis("horizontal");
         float y = CrossPlatformInputManager.GetAxis("vertical");
 
-        // Scaling by deltaTime makes the stored power depend on the frame time of the last drag
-        // frame, not only on how far the finger moved.
-        pow = Vector2.right * x * Time.deltaTime;
-        pow_tate = Vector2.up * y * Time.deltaTime;
+        // The stored power is the drag per 1/60 s, as in player2, so it depends only on how far the
+        // finger moved and not on the frame time.
+        pow = Vector2.right * x / 60;
+        pow_tate = Vector2.up * y / 60;
     }
 
     /// <summary>

@@ -276,11 +276,11 @@ public class player2 : MonoBehaviour
             //水平状態に移行中ならば実行
             if (stateInfo.IsName("Base Layer.jump"))
             {
-                // Low gravity while rising makes the climb float; every other state uses normal
-                // gravity.
+                // Low gravity while rising makes the climb float; the damage states keep the gravity
+                // Update gives them, every other state uses normal gravity.
                 rigid2d.gravityScale = 0.2f;
             }
-            else
+            else if (!stateInfo.IsName("Base Layer.damage") && !stateInfo.IsName("Base Layer.damage2"))
             {
                 rigid2d.gravityScale = 1;
             }
@@ -322,11 +322,9 @@ public class player2 : MonoBehaviour
     {
         float x = CrossPlatformInputManager.GetAxis("horizontal");
         float y = CrossPlatformInputManager.GetAxis("vertical");
-        // Normalised to 60 fps, e.g. at a target of 30 fps and a delta of 1/30 this gives 1/60 ×
-        // 1... 0.5 × 1/30 × 30 / 60. If targetFrameRate is -1 (unset), the result is negative and
-        // flips the drag direction.
-        pow = Vector2.right * x * (Time.deltaTime * Application.targetFrameRate / 60);
-        pow_tate = Vector2.up * y * (Time.deltaTime * Application.targetFrameRate / 60);
+        // The stored power is the drag per 1/60 s, whatever the frame rate and its target.
+        pow = Vector2.right * x / 60;
+        pow_tate = Vector2.up * y / 60;
     }
 
     void Jump()
@@ -619,7 +617,7 @@ public class player2 : MonoBehaviour
 
     /// <summary>
     /// Uses Exit so death happens when the character leaves the destroy area; the pooled object is
-    /// released later by the timegage check in Update.
+    /// released here at once, so the timegage check in Update does not spawn a second death effect.
     /// </summary>
     void OnTriggerExit2D(Collider2D c)
     {
@@ -628,7 +626,9 @@ public class player2 : MonoBehaviour
         {
             allstatics.hpspeed = 0;
             allstatics.timegage = 0;
+            allstatics.LB = 0;
             ObjectPool.instance.GetGameObject(deleter, transform.position, transform.rotation);
+            ObjectPool.instance.ReleaseGameObject(gameObject);
         }
     }
 
@@ -696,9 +696,8 @@ public class player2 : MonoBehaviour
         }
         else if (allstatics.charging)
         {
-            // Exact float equality means charging only stops if timegage lands exactly on
-            // elcpoint; stepping by 20 × deltaTime will usually pass it.
-            if (allstatics.timegage == allstatics.elcpoint)
+            // Charging stops once timegage reaches or passes elcpoint.
+            if (allstatics.timegage >= allstatics.elcpoint)
             {
                 allstatics.charging = false;
             }

@@ -60,13 +60,13 @@ public class PlayerTests : EngineTest
     static int Active(GameObject prefab) =>
         ObjectPool.instance.transform.Cast<Transform>().Count(t => t.name == prefab.name + "(Clone)" && t.gameObject.activeInHierarchy);
 
-    /// <summary>Holds Jump in "jumpset" dragging by (x, y) for a few frames, then lets go.</summary>
-    void Pull(float x, float y)
+    /// <summary>Holds Jump in "jumpset" dragging by (x, y) for a few frames of dt, then lets go.</summary>
+    void Pull(float x, float y, float dt = 1f / 60f)
     {
         CrossPlatformInputManager.SetButtonDown("Jump");
         CrossPlatformInputManager.SetAxis("horizontal", x);
         CrossPlatformInputManager.SetAxis("vertical", y);
-        Engine.Run(0.1f);
+        Engine.Run(0.1f, dt);
         Release("Jump");
     }
 
@@ -86,11 +86,21 @@ public class PlayerTests : EngineTest
         // then one fixed step of gravity.
         Assert.Equal(-0.5f / 60 * 200 * 0.8f * 1.2f, body.velocity.x, 4);
         Assert.Equal(2f / 60 * 200 * 0.8f * 1.2f - 9.81f * 0.02f, body.velocity.y, 4);
+        // The same pull at 30 frames a second flings the same.
+        animator.Play("jumpset");
+        Pull(0.5f, -1f, 1 / 30f);
+        Engine.Frame(0.02f);
+        Assert.Equal(2f / 60 * 200 * 0.8f * 1.2f - 9.81f * 0.02f, body.velocity.y, 4);
 
         animator.Play("jump");
         Engine.Run(1f);
         Assert.True(player.transform.position.y > 4);
         Assert.Equal(115f - 2f, allstatics.timegage, 1);
+        // Charging refills the gauge up to elcpoint, then stops and the gauge drains again.
+        allstatics.charging = true;
+        Engine.Run(1f);
+        Assert.False(allstatics.charging);
+        Assert.InRange(allstatics.timegage, 113.4f, 115f);
     }
 
     [Fact]
@@ -231,6 +241,11 @@ public class PlayerTests : EngineTest
         allstatics.hpspeed = 0.5f;
         Pull(0f, -1f);
         Engine.Frame(0.02f);
-        Assert.True(player.GetComponent<Rigidbody2D>().velocity.y > 6);
+        float fling = player.GetComponent<Rigidbody2D>().velocity.y;
+        Assert.True(fling > 6);
+        // The same pull at 30 frames a second flings the same.
+        Pull(0f, -1f, 1 / 30f);
+        Engine.Frame(0.02f);
+        Assert.Equal(fling, player.GetComponent<Rigidbody2D>().velocity.y, 4);
     }
 }
