@@ -11,10 +11,11 @@ public class takarabako : MonoBehaviour {
 	public AudioSource openSE;
 	
 	/// <summary>
-	/// Resets sprite and collider each time it is enabled; deru is not reset, so a reused chest
-	/// cannot drop coins again.
+	/// Resets sprite, collider and deru each time it is enabled, so a reused chest opens and drops
+	/// coins again.
 	/// </summary>
 	void OnEnable () {
+		deru = true;
 		image = GetComponent<SpriteRenderer> ();
 		colid2D= GetComponent<Collider2D> ();
 			colid2D.enabled = true;

@@ -306,6 +306,13 @@ public class EnemyTests : EngineTest
         Arena.Touch(chest, umbrella);
         Assert.InRange(Arena.Live(gold).Length, 3, 9);
         Assert.Equal((open, 1), (chest.GetComponent<SpriteRenderer>().sprite, chest.GetComponent<AudioSource>().played.Count));
+        // Back from the pool the chest opens and pays again.
+        int paid = Arena.Live(gold).Length;
+        ObjectPool.instance.ReleaseGameObject(chest);
+        Assert.Same(chest, Arena.Spawn(prefab));
+        Arena.Touch(chest, umbrella);
+        Assert.True(Arena.Live(gold).Length > paid);
+        Assert.Equal(2, chest.GetComponent<AudioSource>().played.Count);
 
         GameObject wind = null, drain = null, ceiling = null, ground = null;
         Engine.Build(() =>
