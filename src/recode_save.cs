@@ -66,7 +66,6 @@ public class recode_save : MonoBehaviour
 				// updated here.
 				PlayerPrefs.SetInt ("allcoin", allstatics.allcoin + allstatics.coin);
 				saver = false;
-				PlayerPrefs.Save ();
 				
 				
 				
@@ -77,6 +76,8 @@ public class recode_save : MonoBehaviour
 					PlayerPrefs.SetInt ("zukan" + j.ToString (), maegeki [j] + allstatics.geki [j]);
 					tame += maegeki [j] + allstatics.geki [j];
 				}
+				// Flushed once the defeat counts are written too, so all of this run's records reach the disk.
+				PlayerPrefs.Save ();
 				Social.ReportScore (tame, "LEADERBOARD_ID_GEKIHA", (bool success) => {
 					if (success) {
 						Debug.Log ("gekiha送信できた");
