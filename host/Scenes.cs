@@ -39,7 +39,7 @@ static class Scenes
     public static void Game()
     {
         Obj("ObjectPool").AddComponent<ObjectPool>();
-        // G1: the run's set-up, then the bonus icons that statusact clears after it.
+        // The run's set-up, then the bonus icons that statusact clears after it.
         GameObject run = Obj("run");
         run.AddComponent<kasa_ste>();
         run.AddComponent<static_reset>().baria = Engine.Prefab("baria");
@@ -47,7 +47,7 @@ static class Scenes
         GameObject icons = Obj("status");
         icons.AddComponent<statusact>().status = new[] { Obj("xcoin", icons), Obj("speeder", icons), Obj("subbaria", icons), Obj("ecan", icons), Obj("time", icons) };
 
-        // G2: the player.
+        // The player.
         player = Obj("player", null, "Player");
         player.AddComponent<Animator>();
         player.AddComponent<Rigidbody2D>();
@@ -63,7 +63,7 @@ static class Scenes
         p.flails.SetActive(false);
         p.coss = new[] { new RuntimeAnimatorController(), new RuntimeAnimatorController(), new RuntimeAnimatorController(), new RuntimeAnimatorController(), new RuntimeAnimatorController() };
 
-        // G3: the camera, and the sky layers that follow it.
+        // The camera, and the sky layers that follow it.
         GameObject cam = Obj("camera", null, "MainCamera");
         cam.transform.position = new Vector3(0, 1, -10);
         cam.AddComponent<Camera>();
@@ -93,7 +93,7 @@ static class Scenes
         clouds.moon.AddComponent<moonscreenManager>().cam = cam;
         Obj("takasapanel").AddComponent<takasapanel_sys>();
 
-        // G4: the spawners ride above the camera; below height 120 only turrets come, above it also forest ones.
+        // The spawners ride above the camera; below height 120 only turrets come, above it also forest ones.
         GameObject spawner = Obj("hassei", cam);
         spawner.transform.localPosition = new Vector3(0, 7, 10);
         var h = spawner.AddComponent<hassei>();
@@ -102,7 +102,7 @@ static class Scenes
         h.folesttalet = Engine.Prefab("foresttalet");
         Obj("hassei_jyamer", spawner).AddComponent<hassei_jyamer>().cam = cam;
 
-        // G8: the HUD.
+        // The HUD.
         Obj("now_score").AddComponent<now_score>().scoretext = score = Add<Text>("score");
         Obj("now_takasa").AddComponent<now_takasa>().takasatext = height = Add<Text>("takasa");
         Obj("now_coin").AddComponent<now_coin>().cointext = coins = Add<Text>("coin");
@@ -127,7 +127,7 @@ static class Scenes
         beam.skilImage = new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite(), new Sprite(), new Sprite(), new Sprite() };
         beam.deleter = new[] { Obj("beamtext"), Obj("beambutton") };
 
-        // G10 and G12: pause and game over, the records; the fade leads back to the menu.
+        // Pause and game over, the records; the fade leads back to the menu.
         GameObject stop = Obj("stop");
         stop.AddComponent<Animator>();
         var s = stop.AddComponent<stop_sys>();

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>G9: the bosses, taken from the pool as a spawner would and hit by the umbrella's trigger messages.</summary>
+/// <summary>The bosses, taken from the pool as a spawner would and hit by the umbrella's trigger messages.</summary>
 public class BossTests : EngineTest
 {
     Collider2D umbrella, shot;

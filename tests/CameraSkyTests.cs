@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>G3: the camera following the player, the height it gives and the sky layers that ride with it.</summary>
+/// <summary>The camera following the player, the height it gives and the sky layers that ride with it.</summary>
 public class CameraSkyTests : EngineTest
 {
     GameObject player, camera;

@@ -1,4 +1,4 @@
-// G5 Enemies and hazards: turrets with enemy's counter window and kill count, their shots, and the
+// Enemies and hazards: turrets with enemy's counter window and kill count, their shots, and the
 // hazards of the climb, met by the umbrella as the engine's part delivers the contacts.
 using System;
 using System.Linq;

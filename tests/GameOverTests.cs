@@ -5,7 +5,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>G10 pause and game over, G11 the last-chance continue, G12 the records kept at game over.</summary>
+/// <summary>Pause and game over, the last-chance continue, the records kept at game over.</summary>
 public class GameOverTests : EngineTest
 {
     static stop_sys Pause()
@@ -66,7 +66,7 @@ public class GameOverTests : EngineTest
         Assert.Equal(1, Time.timeScale);
     }
 
-    // ---- G11 ----
+    // ---- the last-chance continue ----
 
     awkesystem dialog;
     Animator adPanel;
@@ -206,7 +206,7 @@ public class GameOverTests : EngineTest
         Assert.False(dialog.GetComponent<Animator>().GetBool("awaking"));
     }
 
-    // ---- G12 ----
+    // ---- the records kept at game over ----
 
     static void Records(int characters)
     {

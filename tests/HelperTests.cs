@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using UnitySampleAssets.CrossPlatformInput;
 using Xunit;
 
-/// <summary>G14: the little helpers in play: the stick, the idle line, the hint and the player's idle speech.</summary>
+/// <summary>The little helpers in play: the stick, the idle line, the hint and the player's idle speech.</summary>
 public class HelperTests : EngineTest
 {
     player2 player;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>G8: the in-game HUD reads the run's shared values every frame.</summary>
+/// <summary>The in-game HUD reads the run's shared values every frame.</summary>
 public class HudTests : EngineTest
 {
     static T Add<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();

@@ -5,7 +5,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The menu jobs that use a service: the secret bonus and its ad (M8), sharing (M10), the leaderboard (M11).</summary>
+/// <summary>The menu's parts that use a service: the secret bonus and its ad, sharing, the leaderboard.</summary>
 public class MenuServiceTests : MenuTest
 {
     urawaza secret;

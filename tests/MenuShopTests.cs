@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using UnitySampleAssets.CrossPlatformInput;
 using Xunit;
 
-/// <summary>M5 buying, M6 equipping and M12 the shop's lists.</summary>
+/// <summary>Buying, equipping and the shop's lists.</summary>
 public class MenuShopTests : MenuTest
 {
     buy_action shop;

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using UnitySampleAssets.CrossPlatformInput;
 using Xunit;
 
-/// <summary>The menu's title, records, login bonus, settings, data deletion, tutorial, help and panels (M1-M4, M7, M9, M13, M14).</summary>
+/// <summary>The menu's title, records, login bonus, settings, data deletion, tutorial, help and panels.</summary>
 public class MenuTests : MenuTest
 {
     static Animator Title(string name, out AudioSource sound)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>G13: the game scene's music follows the height, the game over, the pause and the awakening.</summary>
+/// <summary>The game scene's music follows the height, the game over, the pause and the awakening.</summary>
 public class MusicTests : EngineTest
 {
     bgm_controller music;

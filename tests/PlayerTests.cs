@@ -3,7 +3,7 @@ using UnityEngine;
 using UnitySampleAssets.CrossPlatformInput;
 using Xunit;
 
-/// <summary>G2: player2 driven from its animator state, with the run set-up and the camera of the game scene.</summary>
+/// <summary>player2 driven from its animator state, with the run set-up and the camera of the game scene.</summary>
 public class PlayerTests : EngineTest
 {
     GameObject player, deathEffect, aura, energyEffect;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>G1: the game scene's run set-up (static_reset, kasa_ste, statusact, allstatics, beamgage).</summary>
+/// <summary>The game scene's run set-up (static_reset, kasa_ste, statusact, allstatics, beamgage).</summary>
 public class RunSetupTests : EngineTest
 {
     GameObject[] icons;

@@ -1,4 +1,4 @@
-// G7 Umbrella skills: the skill gauge and its HUD, each skill's charge rate and cost on key Z or the
+// Umbrella skills: the skill gauge and its HUD, each skill's charge rate and cost on key Z or the
 // "beam" button, and its shots scoring through p_beamAct.
 using System;
 using System.Linq;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>G4: hassei and hassei_jyamer riding with the camera and taking their patterns from the pool.</summary>
+/// <summary>hassei and hassei_jyamer riding with the camera and taking their patterns from the pool.</summary>
 public class SpawnTests : EngineTest
 {
     GameObject player;

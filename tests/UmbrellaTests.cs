@@ -1,4 +1,4 @@
-// G6 Umbrella combat and pickups: what the umbrella, the barriers and the dash do on their contacts,
+// Umbrella combat and pickups: what the umbrella, the barriers and the dash do on their contacts,
 // the coins they drop, and the pickups drawn to the player.
 using System;
 using System.Linq;
