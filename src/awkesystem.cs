@@ -136,7 +136,7 @@ public class awkesystem : MonoBehaviour {
 		} else if (CrossPlatformInputManager.GetButtonUp("conte") && allstatics.allcoin < allstatics.nedan) {
 			errorSE.PlayOneShot (errorSE.clip);
 			GameObject aa;
-			aa = Instantiate (tarimasen) as GameObject;
+			aa = Instantiate (tarimasen);
 			aa.transform.SetParent (canvasObject.transform, false);
 			
 			PlayerPrefs.SetInt("allcoin",allstatics.allcoin);

@@ -33,7 +33,7 @@ public class bossgageact : MonoBehaviour {
 				for (int a = 0; a <= 1; a++) {
 
 					GameObject obj;
-					obj = Instantiate (suc) as GameObject;
+					obj = Instantiate (suc);
 					obj.transform.SetParent (canvasObject.transform, false);
 					act = false;
 

@@ -98,7 +98,7 @@ public class buy_text : MonoBehaviour {
  if(UnitySampleAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("buying") && saver == true && allstatics.allcoin < allstatics.nedan){
 		for(int j=0; j < 1; j++){
 		errorSE.PlayOneShot(errorSE.clip);
-			GameObject obj_tarimasen = (GameObject)Instantiate(tarimasen);
+			GameObject obj_tarimasen = Instantiate(tarimasen);
 			// Passing false keeps the popup's local layout when it is parented to the canvas.
 			obj_tarimasen.transform.SetParent(canvasObject.transform, false);
 		}

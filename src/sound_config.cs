@@ -78,7 +78,7 @@ public class sound_config : MonoBehaviour
 		if (CrossPlatformInputManager.GetButtonUp ("tuto")) {
 			sideSE.PlayOneShot (sideSE.clip);
 		
-			GameObject tuto = (GameObject)Instantiate (tuton);
+			GameObject tuto = Instantiate (tuton);
 			// false keeps the prefab's local layout instead of its world position when parenting
 			// to the canvas.
 			tuto.transform.SetParent (canvasObject.transform, false);
@@ -106,7 +106,7 @@ public class sound_config : MonoBehaviour
 		if (CrossPlatformInputManager.GetButtonUp ("credit")) {
 			sideSE.PlayOneShot (sideSE.clip);
 		
-			GameObject credit = (GameObject)Instantiate (cre);
+			GameObject credit = Instantiate (cre);
 			credit.transform.SetParent (canvasObject.transform, false);
 			
 		

@@ -15,7 +15,7 @@ public class tuto_undo : MonoBehaviour {
 		if(allstatics.tuto == 0 && dasu){
 					// This loop body runs exactly once.
 					for (int i = 1; i <= 1; i++) { 
-						GameObject obj = Instantiate(tuton) as GameObject;
+						GameObject obj = Instantiate(tuton);
 	    					obj.transform.SetParent(canvasObject.transform, false);
 							dasu = false;
 					}

@@ -65,7 +65,7 @@ public class urawaza : MonoBehaviour {
 			// repeat.
 			PlayerPrefs.SetString ("past", sn);
 			s = sn;
-			GameObject urawaza = (GameObject)Instantiate (suc);
+			GameObject urawaza = Instantiate (suc);
 			urawaza.transform.SetParent (canvasObject.transform, false);
 		}
 		// kokoku 1 or 2 also closes the panel as a failure.
@@ -74,7 +74,7 @@ public class urawaza : MonoBehaviour {
 			animator.SetBool ("zannen", false);
 			kaisu = 0;
 			bSE.PlayOneShot (bSE.clip);
-			GameObject urawaza = (GameObject)Instantiate (fail);
+			GameObject urawaza = Instantiate (fail);
 			urawaza.transform.SetParent (canvasObject.transform, false);
 		}
 		
@@ -89,7 +89,7 @@ public class urawaza : MonoBehaviour {
 			allstatics.xcoin = true;
 			bSE.PlayOneShot (okSE.clip);
 			
-			GameObject urawaza = (GameObject)Instantiate (suc);
+			GameObject urawaza = Instantiate (suc);
 			urawaza.transform.SetParent (canvasObject.transform, false);
 			
 		}
