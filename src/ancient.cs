@@ -6,7 +6,7 @@ public class ancient : MonoBehaviour {
 	public GameObject bullet ;
 	public float speed;
 	int arrow;
-	Rigidbody2D vel;
+	Rigidbody2D rigid2d;
 	public float waittime;
 	public int rensya;
 	enemy enemy;
@@ -19,7 +19,7 @@ public class ancient : MonoBehaviour {
 	{
 		enemy = GetComponent <enemy> ();
 		enemy.CounterStopAct ();
-		vel = GetComponent<Rigidbody2D> ();
+		rigid2d = GetComponent<Rigidbody2D> ();
 		// Runs in OnEnable so pooled reuse restarts the cycle; StopCoroutine by name needs the
 		// string start.
 		StartCoroutine ("fire");
@@ -56,11 +56,11 @@ public class ancient : MonoBehaviour {
 
 
 			if (arrow <= 15) {
-				vel.velocity = transform.right.normalized * -speed;
+				rigid2d.velocity = transform.right.normalized * -speed;
 				yield return new WaitForSeconds (waittime);
 				
 				
-				vel.velocity =transform.up.normalized*0;
+				rigid2d.velocity =transform.up.normalized*0;
 				
 				
 				
@@ -68,11 +68,11 @@ public class ancient : MonoBehaviour {
 				
 
 			} else if (arrow > 15&&arrow<=30) {
-				vel.velocity = transform.right.normalized * speed;
+				rigid2d.velocity = transform.right.normalized * speed;
 				yield return new WaitForSeconds (waittime);
 			
 			
-				vel.velocity = transform.up.normalized*0;
+				rigid2d.velocity = transform.up.normalized*0;
 			
 			}
 			rensya=1;

@@ -135,9 +135,9 @@ public class awkesystem : MonoBehaviour {
 			animator.SetBool("awaking",true);
 		} else if (CrossPlatformInputManager.GetButtonUp("conte") && allstatics.allcoin < allstatics.nedan) {
 			errorSE.PlayOneShot (errorSE.clip);
-			GameObject aa;
-			aa = Instantiate (tarimasen);
-			aa.transform.SetParent (canvasObject.transform, false);
+			GameObject obj_tarimasen;
+			obj_tarimasen = Instantiate (tarimasen);
+			obj_tarimasen.transform.SetParent (canvasObject.transform, false);
 			
 			PlayerPrefs.SetInt("allcoin",allstatics.allcoin);
 			PlayerPrefs.Save();

@@ -18,7 +18,7 @@ public class beamtext : MonoBehaviour {
 	
 	private string ena;
 	
-	private int a;
+	private int randper;
 	private int eq;
 	
 	void  Start (){
@@ -46,8 +46,8 @@ public class beamtext : MonoBehaviour {
 		// At LB 1 or above, skills other than 7, 11, 17 and 22 show a random 100–999% in place of
 		// the real charge.
 		if (allstatics.LB >= 1 && allstatics.eq_num != 7 && allstatics.eq_num != 11 && allstatics.eq_num != 17 && allstatics.eq_num != 22){
-			a = Random.Range(100, 999);
-			s = "" + a + "%";
+			randper = Random.Range(100, 999);
+			s = "" + randper + "%";
 		}else {
 			s = "" + Mathf.Round (allstatics.beamp * 100) + "%";
 		}

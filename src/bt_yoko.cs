@@ -141,17 +141,17 @@ public class bt_yoko : MonoBehaviour {
 
 		//左右の角度制限
 
-		Vector3 a = transform.eulerAngles;
+		Vector3 r = transform.eulerAngles;
 
 		if(muki >= 1){
 
 			// Clamping Euler z after LookAt2D stops the turret from turning past its half-circle.
-			a.z = Mathf.Clamp (a.z, 0f, 180f);
+			r.z = Mathf.Clamp (r.z, 0f, 180f);
 		}else {
 
-			a.z = Mathf.Clamp (a.z, 180f, 360f);
+			r.z = Mathf.Clamp (r.z, 180f, 360f);
 		}
-		transform.eulerAngles = a;
+		transform.eulerAngles = r;
 	}
 
 }

@@ -2,13 +2,13 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class btact : MonoBehaviour {
-	string i;
+	string kasanum;
 	
 
 	// Use this for initialization
 	void Awake () {
 
-		i = nodeact.kasanum.ToString ();
+		kasanum = nodeact.kasanum.ToString ();
 
 	}
 
@@ -16,7 +16,7 @@ public class btact : MonoBehaviour {
 	{
 		// The passed name is ignored. The index copied from nodeact.kasanum when the row was made
 		// is used instead.
-		name = "buy" + i.ToString ();
+		name = "buy" + kasanum;
 		UnitySampleAssets.CrossPlatformInput.CrossPlatformInputManager.SetButtonUp (name);
 	}
 }

@@ -14,7 +14,7 @@ public class cutalet : MonoBehaviour {
 	public float speed;
 	private enemy enemy;
 	private int arrow;
-	private Rigidbody2D vel;
+	private Rigidbody2D rigid2d;
 	public float waittime;
 	public int rensya ;
 
@@ -23,7 +23,7 @@ public class cutalet : MonoBehaviour {
 
 		rensya = 1;
 
-		vel = this.GetComponent<Rigidbody2D>();
+		rigid2d = this.GetComponent<Rigidbody2D>();
 
 		enemy = GetComponent<enemy> ();
 		// Pairs with CounterStartAct in fire, so the loop begins from the stopped state.
@@ -65,17 +65,17 @@ public class cutalet : MonoBehaviour {
 			
 			if(arrow <= 15){
 				
-				vel.velocity = (transform.right.normalized ) * -speed;
+				rigid2d.velocity = (transform.right.normalized ) * -speed;
 				
 				yield return new WaitForSeconds (waittime);
 				
-				vel.velocity = (transform.up.normalized ) * 0f;
+				rigid2d.velocity = (transform.up.normalized ) * 0f;
 				
 			}else if(arrow > 15 && arrow <= 30){
 				
-				vel.velocity = (transform.right.normalized ) * speed;
+				rigid2d.velocity = (transform.right.normalized ) * speed;
 				yield return new WaitForSeconds (waittime);
-				vel.velocity = (transform.up.normalized ) * 0f;
+				rigid2d.velocity = (transform.up.normalized ) * 0f;
 				
 			}
 			enemy.CounterStartAct();

@@ -20,7 +20,7 @@ public class holebug : MonoBehaviour {
 	private float upsp;
 
 
-	private float pow;
+	private float slowtime;
 
 	private enemy enemy;
 
@@ -61,11 +61,11 @@ public class holebug : MonoBehaviour {
 		while (true) {
 
 			// The float overload gives a random value between 0.1 and 1 inclusive.
-			pow = Random.Range (0.1f, 1f);
+			slowtime = Random.Range (0.1f, 1f);
 
 			upsp = 1;
 
-			yield return new WaitForSeconds (pow);
+			yield return new WaitForSeconds (slowtime);
 
 			upsp = 3;
 

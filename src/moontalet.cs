@@ -11,7 +11,7 @@ public class moontalet : MonoBehaviour {
 	public float waittime;
 	private int pow;
 	private int arrow;
-	private Rigidbody2D vel;
+	private Rigidbody2D rigid2d;
 	enemy enemy;
 	
 	void Start () {
@@ -42,24 +42,24 @@ public class moontalet : MonoBehaviour {
 	
 	IEnumerator fire(){
 		// The body is fetched when the coroutine starts, so every restart on enable gets it again.
-		vel = GetComponent<Rigidbody2D>();
+		rigid2d = GetComponent<Rigidbody2D>();
 	while(true){
 			//進む
 			arrow = Random.Range(-10,30);
 			if(arrow <= 10){
-				vel.velocity = transform.up.normalized * -speed;
+				rigid2d.velocity = transform.up.normalized * -speed;
 			yield return new WaitForSeconds(waittime);
 			// Each move lasts waittime and is then stopped, so the drift distance is about speed ×
 			// waittime.
-			vel.velocity = transform.up.normalized * 0;
+			rigid2d.velocity = transform.up.normalized * 0;
 			}else if(arrow > 10 && arrow <= 20){
-				vel.velocity = transform.right.normalized * -speed;
+				rigid2d.velocity = transform.right.normalized * -speed;
 			yield return new WaitForSeconds(waittime);
-			vel.velocity = transform.up.normalized * 0;
+			rigid2d.velocity = transform.up.normalized * 0;
 			}else if(arrow > 20 && arrow <= 30){
-				vel.velocity = transform.right.normalized * speed;
+				rigid2d.velocity = transform.right.normalized * speed;
 			yield return new WaitForSeconds(waittime);
-			vel.velocity = transform.up.normalized * 0;
+			rigid2d.velocity = transform.up.normalized * 0;
 			}
 			// The pause after moving gives one full cycle of about 2 × waittime + 0.3 s.
 			yield return new WaitForSeconds(waittime);

@@ -11,12 +11,12 @@ public class tritalet : MonoBehaviour {
 	public float speed;
 	enemy enemy;
 	private int arrow;
-	private Rigidbody2D vel;
+	private Rigidbody2D rigid2d;
 	public float waittime;
 
 	
 	void OnEnable () {
-		vel = GetComponent<Rigidbody2D>();
+		rigid2d = GetComponent<Rigidbody2D>();
 		enemy = GetComponent<enemy>();
 		enemy.CounterStopAct();//カウンター無効化
 		StartCoroutine ("fire");//コルーチン名

@@ -10,7 +10,7 @@ public class twintalet : MonoBehaviour {
 	public float speed;
 	public float bang;
 	public float waittime;
-	private Rigidbody2D vel;
+	private Rigidbody2D rigid2d;
 	
 	int arrow;
 	enemy enemy;
@@ -18,7 +18,7 @@ public class twintalet : MonoBehaviour {
 	void OnEnable () {
 		enemy = GetComponent<enemy>();
 		enemy.CounterStopAct();//カウンター無効化
-		vel = GetComponent<Rigidbody2D>();
+		rigid2d = GetComponent<Rigidbody2D>();
 		StartCoroutine ("fire");//コルーチン名
 		
 		player = GameObject.FindGameObjectWithTag("Player").transform;
@@ -43,13 +43,13 @@ public class twintalet : MonoBehaviour {
 			arrow = Random.Range(10,30);
 			if(arrow <= 15){
 				// The dash runs at eight times speed for waittime seconds, then stops.
-				vel.velocity = transform.right.normalized * -speed*8;
+				rigid2d.velocity = transform.right.normalized * -speed*8;
 				yield return new WaitForSeconds(waittime);
-				vel.velocity = transform.up.normalized * 0;
+				rigid2d.velocity = transform.up.normalized * 0;
 			}else if(arrow > 15 && arrow <= 30){
-				vel.velocity = transform.right.normalized * speed*8;
+				rigid2d.velocity = transform.right.normalized * speed*8;
 				yield return new WaitForSeconds(waittime);
-				vel.velocity = transform.up.normalized * 0;
+				rigid2d.velocity = transform.up.normalized * 0;
 			}
 			
 			//攻撃
