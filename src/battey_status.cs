@@ -19,7 +19,6 @@ public class battey_status : MonoBehaviour
         kas.KasaPower();
 
         // For elcpoint 75 this shows ":75%".
-        string tex = ":" + allstatics.elcpoint + "%";
-        ste.text = tex;
+        ste.text = ":" + allstatics.elcpoint + "%";
     }
 }

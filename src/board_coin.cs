@@ -13,7 +13,6 @@ public class board_coin : MonoBehaviour {
 	/// Shows banked coins, not the current stage count.
 	/// </summary>
 	void Update () {
-		string cointext = ""+allstatics.allcoin;
-		nowcointext.text = cointext;
+		nowcointext.text = ""+allstatics.allcoin;
 	}
 }

@@ -9,7 +9,6 @@ public class board_score : MonoBehaviour {
 	
 	void Update () {
 		//表示
-		string scoretext = ""+Mathf.Round(allstatics.hiscore);
-		hiscoretext.text = scoretext;
+		hiscoretext.text = ""+Mathf.Round(allstatics.hiscore);
 	}
 }

@@ -11,7 +11,6 @@ public class board_takasa : MonoBehaviour {
 	
 	void Update () {
 		// Best height shown as the raw float, with no rounding.
-		string takasatext = ""+(allstatics.hitakasa);
-		highertext.text = takasatext;
+		highertext.text = ""+(allstatics.hitakasa);
 	}
 }

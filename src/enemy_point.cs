@@ -14,10 +14,8 @@ public class enemy_point : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		string s = string.Empty;
 		// Mirrors allstatics.enelimit to the label every frame.
-		s += (allstatics.enelimit).ToString ();
-		timetext.text = s.ToString ();
+		timetext.text = allstatics.enelimit.ToString ();
 		
 	}
 }

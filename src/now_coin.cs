@@ -12,8 +12,6 @@ public class now_coin : MonoBehaviour {
 	void Update () {
 
 		// Stage coins only; they move to allcoin on awakening.
-		string cointext = ""+Mathf.Floor (allstatics.coin);
-
-		this.cointext.text = cointext;
+		cointext.text = ""+Mathf.Floor (allstatics.coin);
 	}
 }

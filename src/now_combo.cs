@@ -10,8 +10,6 @@ public class now_combo : MonoBehaviour {
 	
 	void Update () {
 		// Truncated to one decimal: combo 2.37 shows x2.3.
-		string combotext = "x"+Mathf.Floor (allstatics.combo * 10)/10;
-		
-		this.combotext.text = combotext;
+		combotext.text = "x"+Mathf.Floor (allstatics.combo * 10)/10;
 	}
 }

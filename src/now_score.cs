@@ -9,8 +9,7 @@ public class now_score : MonoBehaviour {
 	void Update () {
 
 		//表示
-		string scoretext = ""+Mathf.Floor(allstatics.score);
 		// Floored: score 123.9 shows 123.
-		this.scoretext.text = scoretext;
+		scoretext.text = ""+Mathf.Floor(allstatics.score);
 	}
 }

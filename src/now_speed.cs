@@ -9,8 +9,7 @@ public class now_speed : MonoBehaviour {
 	
 	void Update () {
 		//表示
-		string speedtext = ""+Mathf.Round(allstatics.hpspeed*1000)+"ag";
 		// Drain per frame scaled by 1000 and rounded: 0.0123 shows 12.
-		this.speedtext.text = speedtext;
+		speedtext.text = ""+Mathf.Round(allstatics.hpspeed*1000)+"ag";
 	}
 }

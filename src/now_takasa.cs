@@ -11,8 +11,6 @@ public class now_takasa : MonoBehaviour {
 	
 	void Update () {
 		// Raw float height with no rounding, unlike the floored score.
-		string takasatext = ""+(allstatics.takasa);
-
-		this.takasatext.text = takasatext;
+		takasatext.text = ""+(allstatics.takasa);
 	}
 }

@@ -19,7 +19,6 @@ public class now_time : MonoBehaviour {
 			allstatics.timegage = allstatics.elcpoint;
 		}
 
-		string timetext = ""+Mathf.Round (allstatics.timegage) + "%";
-		this.timetext.text = timetext;
+		timetext.text = ""+Mathf.Round (allstatics.timegage) + "%";
 	}
 }
