@@ -18,8 +18,7 @@ public class magfield : MonoBehaviour {
 	{
 		if(c.gameObject.tag=="metal_b"||c.gameObject.tag=="metal_s"||c.gameObject.tag=="metal_g")
 		{
-			Vector3 a=player.position;
-			Vector3 dis=a-c.transform.position;
+			Vector3 dis=player.position-c.transform.position;
 			dis=dis.normalized;
 			// Pulls the pickup 10 units per second toward the player.
 			c.transform.position=c.transform.position+dis*10*Time.deltaTime;

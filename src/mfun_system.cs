@@ -28,7 +28,7 @@ public class mfun_system : MonoBehaviour {
 	}
 	
 	void  Update (){
-		transform.transform.position = kasako.transform.position;
+		transform.position = kasako.transform.position;
 		
 		if (allstatics.timegage <= 0f){
 			Destroy (gameObject);
